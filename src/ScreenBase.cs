@@ -38,6 +38,14 @@ public class ScreenBase : MonoBehaviour
 	public virtual void OnBack(){
 	}
 
+	void Update()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			OnBack();
+		}
+	}
+
 	/// <summary>
 	/// Returns true by default, so a screen can be closed unless it overrides this.
 	/// </summary>

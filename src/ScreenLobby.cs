@@ -19,6 +19,7 @@ public class ScreenLobby : ScreenBase
         // Unsubscribed in OnDestroy, so a destroyed lobby does not keep receiving failure
         // callbacks.
         Chartboost.didFailToLoadInterstitial+= onFiledChartBoost;
+        InitLogo();
         InitPromo();
         InitBanners();
 

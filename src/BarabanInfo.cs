@@ -1,0 +1,7 @@
+/// <summary>
+/// A reel's strip of marks.
+/// </summary>
+public class BarabanInfo
+{
+	public int[] marks;
+}

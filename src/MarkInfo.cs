@@ -1,0 +1,8 @@
+public enum EExtraMarkType
+{
+}
+
+public class MarkInfo
+{
+	public EExtraMarkType markType;
+}

@@ -1,0 +1,6 @@
+public class UIGamePanelHandler
+{
+	public int collectSum;
+
+	public void ResetCouner() { collectSum = 0; }
+}
