@@ -1,10 +1,12 @@
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from a fresh game: every static field back to its first value, the scenes registered.
+/// Each test starts from a fresh game: every static field cleared and its initializer run again, the scenes
+/// registered.
 /// </summary>
 public abstract class Fresh
 {
@@ -16,7 +18,14 @@ public abstract class Fresh
 			{
 				field.SetValue(null, null);
 			}
-			type.TypeInitializer?.Invoke(null, null);
+			if (type.TypeInitializer != null)
+			{
+				DynamicMethod initializer = new DynamicMethod("reset", null, null, type.Module, true);
+				ILGenerator il = initializer.GetILGenerator();
+				il.Emit(OpCodes.Call, type.TypeInitializer);
+				il.Emit(OpCodes.Ret);
+				initializer.Invoke(null, null);
+			}
 		}
 		Host.RegisterScenes();
 	}
