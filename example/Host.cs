@@ -1,5 +1,4 @@
-// The start, in the engine's part: builds each screen's scene as its inspector would, applies the
-// settings, loads the lobby, then plays each other argument as one input and prints what shows.
+// The start: plays the engine's part.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -34,7 +33,7 @@ public static class Host
 	static void Main(string[] args)
 	{
 		RegisterScenes();
-		string[] inputs = args.Where(arg => !Apply(arg.Split('=')[0], arg.Substring(arg.IndexOf('=') + 1))).ToArray();
+		string[] inputs = args.Where(arg => !Apply(arg.Split('='))).ToArray();
 		Application.LoadLevel("lobby");
 		Console.WriteLine(Status());
 		foreach (string input in inputs.TakeWhile(input => !Application.quit))
@@ -44,40 +43,40 @@ public static class Host
 		}
 	}
 
-	static bool Apply(string setting, string value)
+	static bool Apply(string[] setting)
 	{
-		switch (setting)
+		int value;
+		int.TryParse(setting.Last(), out value);
+		switch (setting[0])
 		{
-			case "level": World.player.level = int.Parse(value); return true;
-			case "buys": World.player.purchases = int.Parse(value); return true;
-			case "last": World.player.last_theme = int.Parse(value); return true;
-			case "theme": World.player.current_theme = ThemeManager.CurrentTheme = int.Parse(value); return true;
-			case "ok_mobile": World.instance.use_ok_mobile = bool.Parse(value); return true;
-			case "language": Localization.instance.currentLanguage = value; return true;
+			case "level": World.player.level = value; return true;
+			case "buys": World.player.purchases = value; return true;
+			case "last": World.player.last_theme = value; return true;
+			case "theme": World.player.current_theme = ThemeManager.CurrentTheme = value; return true;
+			case "ok_mobile": World.instance.use_ok_mobile = setting.Last() == "true"; return true;
+			case "language": Localization.instance.currentLanguage = setting.Last(); return true;
 		}
 		return false;
 	}
 
 	static T Find<T>() where T : Component { return (T)UnityEngine.Object.FindObjectOfType(typeof(T)); }
-	static string OnOff(bool value) { return value ? "on" : "off"; }
 
 	static void Play(string[] input)
 	{
-		ScreenMap map = Find<ScreenMap>();
 		switch (input[0])
 		{
 			case "back": break;
 			case "start": WindowManager.close_window(WindowManager.windows.Last()); break;
 			case "coins": ScreenManager.load_screen(EScreen.coins_game, new UIGamePanelHandler { collectSum = int.Parse(input[1]) }); break;
+			case "point":
+				if (!Find<ScreenMap>().lockCollider.enabled)
+				{
+					Find<ScreenMap>().points[int.Parse(input[1]) - 1].gameObject.SendMessage("OnClick");
+				}
+				break;
 			case "fly":
 				World.player.open_theme = true;
 				ScreenManager.load_screen(EScreen.map_screen, true);
-				break;
-			case "point":
-				if (!map.lockCollider.enabled)
-				{
-					map.points[int.Parse(input[1]) - 1].gameObject.SendMessage("OnClick");
-				}
 				break;
 			default: Find<ScreenBase>()?.gameObject.SendMessage(input[0]); break;
 		}
@@ -88,23 +87,19 @@ public static class Host
 
 	static string Status()
 	{
-		string line = $"{Application.loadedLevelName}: music {(SoundManager.music == null ? "off" : SoundManager.music + " at " + SoundManager.volume)}, theme {ThemeManager.CurrentTheme}, sounds [{string.Join(", ", SoundManager.fx)}], windows [{string.Join(", ", WindowManager.windows.Select(window =>
-			window.window + (window.init_params is AnimPopupSettings popup ? $" {popup.windowSize.x}x{popup.windowSize.y} \"{popup.buttonText}\" \"{popup.windowText}\"" : "") + (window.modal ? " modal" : "")))}]";
-		ScreenLobby lobby = Find<ScreenLobby>();
-		ScreenMap map = Find<ScreenMap>();
-		ScreenCoinsGame coins = Find<ScreenCoinsGame>();
-		if (lobby != null)
+		string line = $"{Application.loadedLevelName}: music {SoundManager.music ?? "off"} {SoundManager.volume}, theme {ThemeManager.CurrentTheme}, sounds [{string.Join(" ", SoundManager.fx)}], windows [{string.Join(" ", WindowManager.windows.Select(window =>
+			window.window + (window.init_params is AnimPopupSettings popup ? $" {popup.windowSize.x}x{popup.windowSize.y} {popup.buttonText}/{popup.windowText}" : "") + (window.modal ? " modal" : "")))}]";
+		if (Find<ScreenLobby>() is ScreenLobby lobby)
 		{
-			GameObject logo = GameObject.Find("Logo");
-			line += $"; logo {logo.GetComponent<UITexture>().mainTexture.name} at {logo.transform.localPosition}, promo button {OnOff(lobby.promoButton.active)}, banner {OnOff(BannerController._instance.shown)}, reminder {OnOff(NotificationUtils.scheduled)}, ads asked: chartboost {ChartboostSDK.Chartboost.cacheRequests}, applovin {AppLovin.showRequests}";
+			line += $"; logo {Find<UITexture>().mainTexture.name} {Find<UITexture>().transform.localPosition}, promo {lobby.promoButton.active}, banner {BannerController._instance.shown}, reminder {NotificationUtils.scheduled}, ads asked: chartboost {ChartboostSDK.Chartboost.cacheRequests} applovin {AppLovin.showRequests}";
 		}
-		if (map != null)
+		if (Find<ScreenMap>() is ScreenMap map)
 		{
-			line += $"; points [{string.Join(" ", map.points.Select(p => p.theme + (p.IsSelected() ? " selected" : p.IsLocked() ? " locked" : " open")))}], filled segments [{string.Join(" ", map.line_sprite.filled)}], map at {map.map_object.target.localPosition} scale {map.map_object.target.localScale.x}, lock {OnOff(map.lockCollider.enabled)}, airplane {OnOff(map.airplane.gameObject.active)}";
+			line += $"; points [{string.Join(" ", map.points.Select(p => p.IsSelected() ? "selected" : p.IsLocked() ? "locked" : "open"))}], filled [{string.Join(" ", map.line_sprite.filled)}], map {map.map_object.target.localPosition} x{map.map_object.target.localScale.x}, lock {map.lockCollider.enabled}, airplane {map.airplane.gameObject.active}";
 		}
-		if (coins != null)
+		if (Find<MiniGameDropCoinHandler>() is MiniGameDropCoinHandler coins)
 		{
-			line += $"; coin game sum {coins.gameHandler.sum}, started {OnOff(coins.gameHandler.started)}";
+			line += $"; coins {coins.sum}, started {coins.started}";
 		}
 		return line + (Application.quit ? "; quit" : "");
 	}

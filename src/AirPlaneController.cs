@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Flies one segment a frame, filling it, and calls on_finish once after the last.
-/// </summary>
 public class AirPlaneController : MonoBehaviour
 {
 	UIBezierLineSprite sprite;
@@ -32,9 +29,8 @@ public class AirPlaneController : MonoBehaviour
 		segment++;
 		if (segment > to_segment)
 		{
-			System.Action finish = on_finish;
+			on_finish();
 			on_finish = null;
-			finish();
 		}
 	}
 }

@@ -1,6 +1,4 @@
-/// <summary>
-/// A banner once a session.
-/// </summary>
+/// <summary>A banner once a session.</summary>
 public class BannerController
 {
 	public static BannerController _instance;

@@ -1,6 +1,4 @@
-/// <summary>
-/// A reel's strip of marks.
-/// </summary>
+/// <summary>A reel's strip of marks.</summary>
 public class BarabanInfo
 {
 	public int[] marks;

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// The route over the map, one point a theme: segment i runs from point i to point i + 1.
-/// </summary>
+/// <summary>The route over the map, one point a theme: segment i runs from point i to point i + 1.</summary>
 public class BezierLine : MonoBehaviour
 {
 	public Vector3[] points;

@@ -1,6 +1,4 @@
-public enum EExtraMarkType
-{
-}
+public enum EExtraMarkType { }
 
 public class MarkInfo
 {

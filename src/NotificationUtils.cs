@@ -1,6 +1,4 @@
-/// <summary>
-/// Schedules the reminder to come back. No device here, so it keeps that it was scheduled.
-/// </summary>
+/// <summary>Schedules the reminder to come back. No device here, so it keeps that it was scheduled.</summary>
 public class NotificationUtils
 {
 	public static bool scheduled;

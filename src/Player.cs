@@ -1,6 +1,3 @@
-/// <summary>
-/// The saved game. Themes are numbered from 1.
-/// </summary>
 public class Player
 {
 	public int level = 1;

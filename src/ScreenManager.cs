@@ -5,10 +5,7 @@ public class ScreenManager
 	public static ScreenBase current;
 	static object init_params;
 
-	/// <summary>
-	/// Does nothing when the current screen refuses to close. The params reach the new screen's Init
-	/// once it has loaded.
-	/// </summary>
+	/// <summary>The params reach the new screen's Init once it has loaded.</summary>
 	public static void load_screen(EScreen screen, object init_params = null, bool load_async = true)
 	{
 		if (current != null && !current.CanCloseScreen())

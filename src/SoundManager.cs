@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// No audio device here: it keeps what plays as plain state.
-/// </summary>
+/// <summary>No audio device here: it keeps what plays as plain state.</summary>
 public class SoundManager
 {
 	public static string music;

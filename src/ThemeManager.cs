@@ -1,7 +1,4 @@
-/// <summary>
-/// The slot art that a theme loads is not here: a new theme only becomes current and raises
-/// onThemeChanged.
-/// </summary>
+/// <summary>The slot art that a theme loads is not here.</summary>
 public class ThemeManager
 {
 	public static int CurrentTheme = 1;

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// No renderer here: it keeps which segments are drawn.
-/// </summary>
+/// <summary>No renderer here: it keeps which segments are drawn.</summary>
 public class UIBezierLineSprite : MonoBehaviour
 {
 	public List<int> filled = new List<int>();

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum EGameWindow
-{
-	wnd_anim_popup,
-	wnd_wheel_fortune
-}
+public enum EGameWindow { wnd_anim_popup, wnd_wheel_fortune }
 
 public class AnimPopupSettings
 {
@@ -27,11 +23,12 @@ public class WindowManager
 	public static List<WindowData> windows = new List<WindowData>();
 
 	public static void show_window(EGameWindow window, object init_params, System.Action<WindowData> callback) { windows.Add(new WindowData { window = window, init_params = init_params, callback = callback }); }
-	public static void show_modal_window(EGameWindow window, object init_params, System.Action<WindowData> callback) { windows.Add(new WindowData { window = window, init_params = init_params, callback = callback, modal = true }); }
+	public static void show_modal_window(EGameWindow window, object init_params, System.Action<WindowData> callback)
+	{
+		show_window(window, init_params, callback);
+		windows[windows.Count - 1].modal = true;
+	}
 
-	/// <summary>
-	/// The window's own button: closes it and calls its callback.
-	/// </summary>
 	public static void close_window(WindowData wd)
 	{
 		windows.Remove(wd);

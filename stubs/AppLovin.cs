@@ -1,5 +1,4 @@
-// Stand-in for the AppLovin ad plug-in. No ad loads here: each interstitial fails, and the failure goes
-// by message to the listener object, as the plug-in reports its events.
+// Stand-in for the AppLovin ad plug-in: no ad loads, and the failure goes by message to the listener.
 using UnityEngine;
 
 public class AppLovin

@@ -1,5 +1,4 @@
-// Stand-in for the Chartboost ad plug-in. No ad network is here: a cache request fails at once, only a
-// test may set cached, and a shown interstitial stays open until onBackPressed closes it.
+// Stand-in for the Chartboost ad plug-in: no ad loads; only a test may set cached. Back closes a shown ad.
 using System;
 
 namespace ChartboostSDK
@@ -14,8 +13,7 @@ namespace ChartboostSDK
 	public class Chartboost
 	{
 		public static event Action<CBLocation, CBImpressionError> didFailToLoadInterstitial;
-		public static bool cached;
-		public static bool open;
+		public static bool cached, open;
 		public static int cacheRequests;
 
 		public static bool hasInterstitial(CBLocation location) { return cached; }

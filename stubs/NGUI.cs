@@ -1,4 +1,4 @@
-// Stand-in for the NGUI widget kit: only the members that the game calls. Nothing is drawn.
+// Stand-in for the NGUI widget kit: the members the game calls. Nothing is drawn.
 using System;
 using System.IO;
 using System.Linq;
@@ -12,10 +12,7 @@ public class Localization
 	public static Localization instance = new Localization();
 	public string currentLanguage = "English";
 
-	/// <summary>
-	/// Reads "key = value" lines of Localization/[currentLanguage].txt beside the program; a missing key
-	/// gives the key itself.
-	/// </summary>
+	/// <summary>"key = value" lines of Localization/[currentLanguage].txt; a missing key gives itself.</summary>
 	public string Get(string key)
 	{
 		string path = Path.Combine(AppContext.BaseDirectory, "Localization", currentLanguage + ".txt");

@@ -1,5 +1,4 @@
-// Stand-in for the JSON class of the OnePF billing plug-in: the members that the game calls, with the
-// parsing handed on to Newtonsoft.Json.
+// Stand-in for the OnePF plug-in's JSON class, parsing with Newtonsoft.Json.
 using System.Linq;
 using Newtonsoft.Json.Linq;
 

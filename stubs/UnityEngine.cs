@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: only the members that the game calls, over a list of live objects.
-// Application.scenes and Application.Frame are the host's part, which Unity does itself.
+// Stand-in for the Unity engine: the members the game calls. Application.scenes and Frame are the host's.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +8,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public virtual string name { get; set; }
+		public string name;
 		public static Object FindObjectOfType(Type type) { return GameObject.live.SelectMany(go => go.components).FirstOrDefault(type.IsInstanceOfType); }
 	}
 
@@ -27,13 +26,12 @@ namespace UnityEngine
 			transform = AddComponent<Transform>();
 		}
 
-		public void SetActive(bool value) { active = value; }
 		public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
 		public static GameObject Find(string name) { return live.FirstOrDefault(go => go.name == name); }
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T component = new T { gameObject = this };
+			T component = new T { gameObject = this, name = name };
 			components.Add(component);
 			return component;
 		}
@@ -59,7 +57,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public override string name { get { return gameObject.name; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 	}
 
@@ -67,7 +64,7 @@ namespace UnityEngine
 	{
 		public Transform parent;
 		public Vector3 localPosition;
-		public Vector3 localScale = new Vector3(1, 1, 1);
+		public Vector3 localScale;
 	}
 
 	public class Behaviour : Component { public bool enabled = true; }
@@ -115,7 +112,6 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		/// <summary>No art here: a blank texture named after the path.</summary>
 		public static Object Load(string path) { return new Texture { name = path }; }
 	}
 
@@ -146,9 +142,7 @@ namespace UnityEngine
 			GameObject.live.ToList().ForEach(go => go.SendMessage("Start"));
 		}
 
-		/// <summary>
-		/// One frame with that key pressed; answers whether a scene waits for the next one.
-		/// </summary>
+		/// <summary>One frame with that key pressed; answers whether a scene waits for the next one.</summary>
 		public static bool Frame(KeyCode key = KeyCode.None)
 		{
 			if (pending != null)

@@ -13,27 +13,21 @@ public class LobbyTests : Fresh
 		return (ScreenLobby)ScreenManager.current;
 	}
 
-	[Fact]
-	public void OpeningPlaysMusicAndSetsUpLogoPromoAndBanners()
+	[Theory]
+	[InlineData(false, "English", "maniacs_logo")]
+	[InlineData(true, "English", "indiana_logo")]
+	[InlineData(true, "Russian", "indiana_logo_ru")]
+	public void OpeningPlaysMusicAndSetsUpLogoPromoAndBanners(bool ok_mobile, string language, string texture)
 	{
+		World.instance.use_ok_mobile = ok_mobile;
+		Localization.instance.currentLanguage = language;
 		ScreenLobby lobby = Lobby();
 		Transform logo = GameObject.Find("Logo").transform;
-		Assert.Equal(("game_music", 1f), (SoundManager.music, SoundManager.volume));
-		Assert.Same(lobby.transform, logo.parent);
-		Assert.Equal("(0, 286, 0) maniacs_logo", logo.localPosition + " " + logo.GetComponent<UITexture>().mainTexture.name);
-		Assert.False(lobby.promoButton.active);
-		Assert.True(BannerController.CanShowBanner());
-	}
-
-	[Theory]
-	[InlineData("English", "indiana_logo")]
-	[InlineData("Russian", "indiana_logo_ru")]
-	public void OkMobileLogoFollowsLanguage(string language, string logo)
-	{
-		World.instance.use_ok_mobile = true;
-		Localization.instance.currentLanguage = language;
-		Lobby();
-		Assert.Equal(logo, GameObject.Find("Logo").GetComponent<UITexture>().mainTexture.name);
+		Assert.Equal(("game_music", 1f, lobby.transform), (SoundManager.music, SoundManager.volume, logo.parent));
+		Assert.Equal("(0, 286, 0) " + texture, logo.localPosition + " " + logo.GetComponent<UITexture>().mainTexture.name);
+		Assert.True(!lobby.promoButton.active && BannerController.CanShowBanner());
+		lobby.gameObject.SendMessage("on_button_wheel");
+		Assert.Equal(EGameWindow.wnd_wheel_fortune, WindowManager.windows.Single().window);
 	}
 
 	[Theory]
@@ -51,59 +45,31 @@ public class LobbyTests : Fresh
 		Assert.Equal(calls == 1, Chartboost.cacheRequests > 0 && AppLovin.showRequests > 0);
 	}
 
-	[Fact]
-	public void ChartboostFailureReachesOnlyTheOpenLobby()
+	[Theory]
+	[InlineData("on_button_map", "map_screen")]
+	[InlineData("on_button_museum", "museum")]
+	public void ButtonsOpenTheirScreenAndOnlyTheOpenLobbyHearsChartboostFail(string button, string screen)
 	{
+		FieldInfo listeners = typeof(Chartboost).GetField("didFailToLoadInterstitial", BindingFlags.Static | BindingFlags.NonPublic);
 		ScreenLobby lobby = Lobby();
-		System.Delegate[] listeners = Listeners();
-		Assert.Equal((lobby, "onFiledChartBoost"), (listeners.Single().Target, listeners.Single().Method.Name));
-		lobby.gameObject.SendMessage("on_button_map");
+		System.Delegate listener = (System.Delegate)listeners.GetValue(null);
+		Assert.Equal((lobby, "onFiledChartBoost"), (listener.Target, listener.Method.Name));
+		lobby.gameObject.SendMessage(button);
 		Application.Frame();
-		Assert.IsType<ScreenMap>(ScreenManager.current);
-		Assert.Empty(Listeners());
+		Assert.Equal((screen, null), (Application.loadedLevelName, listeners.GetValue(null)));
 	}
 
-	static System.Delegate[] Listeners()
+	[Theory]
+	[InlineData(3, "ad - banner quit")]
+	[InlineData(2, "banner quit")]
+	public void BackClosesAnAdThenShowsOneCachedAdThenTheBannerThenQuits(int level, string steps)
 	{
-		object field = typeof(Chartboost).GetField("didFailToLoadInterstitial", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-		return field == null ? new System.Delegate[0] : ((System.Delegate)field).GetInvocationList();
-	}
-
-	[Fact]
-	public void WheelAndMuseumButtons()
-	{
-		GameObject lobby = Lobby().gameObject;
-		lobby.SendMessage("on_button_wheel");
-		Assert.Equal(EGameWindow.wnd_wheel_fortune, WindowManager.windows.Single().window);
-		lobby.SendMessage("on_button_museum");
-		Application.Frame();
-		Assert.Equal("museum", Application.loadedLevelName);
-	}
-
-	[Fact]
-	public void BackClosesAdThenShowsOneCachedAdThenBannerThenQuits()
-	{
-		Lobby(3);
-		Chartboost.cached = true;
-		Application.Frame(KeyCode.Escape);
-		Assert.True(Chartboost.open);
-		Application.Frame(KeyCode.Escape);
-		Assert.False(Chartboost.open || BannerController._instance.shown);
-		Chartboost.cached = true;
-		Application.Frame(KeyCode.Escape);
-		Assert.True(BannerController._instance.shown && !Chartboost.open && !Application.quit);
-		Application.Frame(KeyCode.Escape);
-		Assert.True(NotificationUtils.scheduled && Application.quit);
-	}
-
-	[Fact]
-	public void BackWithoutAdsShowsBannerThenQuits()
-	{
-		Lobby(2);
-		Chartboost.cached = true;
-		Application.Frame(KeyCode.Escape);
-		Assert.True(BannerController._instance.shown && !Chartboost.open && !Application.quit);
-		Application.Frame(KeyCode.Escape);
-		Assert.True(NotificationUtils.scheduled && Application.quit);
+		Lobby(level);
+		foreach (string step in steps.Split(' '))
+		{
+			Chartboost.cached = true;
+			Application.Frame(KeyCode.Escape);
+			Assert.Equal(step, Chartboost.open ? "ad" : Application.quit && NotificationUtils.scheduled ? "quit" : BannerController._instance.shown ? "banner" : "-");
+		}
 	}
 }
