@@ -69,9 +69,10 @@ public static class Host
 			case "start": WindowManager.close_window(WindowManager.windows.Last()); break;
 			case "coins": ScreenManager.load_screen(EScreen.coins_game, new UIGamePanelHandler { collectSum = int.Parse(input[1]) }); break;
 			case "point":
-				if (!Find<ScreenMap>().lockCollider.enabled)
+				ScreenMap map = Find<ScreenMap>();
+				if (!map.lockCollider.enabled)
 				{
-					Find<ScreenMap>().points[int.Parse(input[1]) - 1].gameObject.SendMessage("OnClick");
+					map.points[int.Parse(input[1]) - 1].gameObject.SendMessage("OnClick");
 				}
 				break;
 			case "fly":
@@ -89,9 +90,9 @@ public static class Host
 	{
 		string line = $"{Application.loadedLevelName}: music {SoundManager.music ?? "off"} {SoundManager.volume}, theme {ThemeManager.CurrentTheme}, sounds [{string.Join(" ", SoundManager.fx)}], windows [{string.Join(" ", WindowManager.windows.Select(window =>
 			window.window + (window.init_params is AnimPopupSettings popup ? $" {popup.windowSize.x}x{popup.windowSize.y} {popup.buttonText}/{popup.windowText}" : "") + (window.modal ? " modal" : "")))}]";
-		if (Find<ScreenLobby>() is ScreenLobby lobby)
+		if (Find<ScreenLobby>() is ScreenLobby lobby && Find<UITexture>() is UITexture logo)
 		{
-			line += $"; logo {Find<UITexture>().mainTexture.name} {Find<UITexture>().transform.localPosition}, promo {lobby.promoButton.active}, banner {BannerController._instance.shown}, reminder {NotificationUtils.scheduled}, ads asked: chartboost {ChartboostSDK.Chartboost.cacheRequests} applovin {AppLovin.showRequests}";
+			line += $"; logo {logo.mainTexture.name} {logo.transform.localPosition}, promo {lobby.promoButton.active}, banner {BannerController._instance.shown}, reminder {NotificationUtils.scheduled}, ads asked: chartboost {ChartboostSDK.Chartboost.cacheRequests} applovin {AppLovin.showRequests}";
 		}
 		if (Find<ScreenMap>() is ScreenMap map)
 		{
