@@ -164,6 +164,7 @@ public class ScreenMap : ScreenBase
         if (point.IsSelected() && !forse)
         {
             instance.on_theme_is_loaded(null, null);
+            return;
         }
 
         for (int i = 0; i < instance.points.Length; i++)

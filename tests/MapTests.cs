@@ -42,9 +42,10 @@ public class MapTests : Fresh
 	[Fact]
 	public void ChoosingTheSelectedPointGoesToSlots()
 	{
-		Map(null).points[1].gameObject.SendMessage("OnClick");
+		ScreenMap map = Map(null);
+		map.points[1].gameObject.SendMessage("OnClick");
 		Application.Frame();
-		Assert.Equal("slots", Application.loadedLevelName);
+		Assert.Equal(("slots", false), (Application.loadedLevelName, map.lockCollider.enabled));
 	}
 
 	[Fact]
