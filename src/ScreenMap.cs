@@ -55,8 +55,8 @@ public class ScreenMap : ScreenBase
 
         // Themes are numbered from 1 and points from 0, hence the minus one here and wherever
         // points is indexed.
-        InitPoints((int)World.player.get_last_theme() - 1);
-        SetActivePoint(points[(int)ThemeManager.CurrentTheme - 1], true);
+        InitPoints(World.player.get_last_theme() - 1);
+        SetActivePoint(points[ThemeManager.CurrentTheme - 1], true);
         SetMapStartPosition();
 
         if (show_airplane)
@@ -66,7 +66,7 @@ public class ScreenMap : ScreenBase
             lockCollider.enabled = true;
             // Example: if the last theme is 4, offset is 3 and the plane flies segment 2, from
             // point 3 to point 4.
-            int offset = (int)World.player.get_last_theme()-1;
+            int offset = World.player.get_last_theme()-1;
             // The input lock stays on during the flight, so other points cannot be chosen until
             // on_finish_fly runs.
             airplane.StartFly(line_sprite,line,offset-1,offset-1,on_finish_fly);
@@ -88,7 +88,7 @@ public class ScreenMap : ScreenBase
     void SetMapStartPosition()
     {
 
-        Vector3 position = points[(int)ThemeManager.CurrentTheme - 1].transform.localPosition;
+        Vector3 position = points[ThemeManager.CurrentTheme - 1].transform.localPosition;
 
         position.x = Mathf.Clamp(-position.x, -400, 400);
         position.y = Mathf.Clamp(-position.y, -220, 220);
@@ -106,7 +106,7 @@ public class ScreenMap : ScreenBase
          // itself once it fires.
          ThemeManager.onThemeChanged+=on_theme_is_loaded_fly;
         ThemeManager.set_theme(World.player.get_last_theme());
-        SetActivePoint(points[(int)ThemeManager.CurrentTheme - 1], true);
+        SetActivePoint(points[ThemeManager.CurrentTheme - 1], true);
     }
 
     /// <summary>
@@ -171,7 +171,7 @@ public class ScreenMap : ScreenBase
         {
             if (!instance.points[i].IsLocked())
             {
-                instance.points[i].Init(false, i == (int)point.theme - 1);
+                instance.points[i].Init(false, i == point.theme - 1);
             }
         }
 
