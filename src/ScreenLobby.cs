@@ -48,7 +48,7 @@ public class ScreenLobby : ScreenBase
         GameObject logo_go = new GameObject("Logo");
         logo_go.transform.parent = transform;
         logo_go.transform.localPosition = new Vector3(0, 286, 0);
-        UITexture logo_sprite = logo_go.AddComponent<UITexture>();
+        logo_go.AddComponent<UITexture>();
         UITextureDownloader logo = logo_go.AddComponent<UITextureDownloader>();
         logo.transparent = true;
         logo.use_pixel_perfect = true;
